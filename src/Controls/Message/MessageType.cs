@@ -1,0 +1,8 @@
+namespace Enterprise.Ui.Mmc.Presentation.Controls.Message
+{
+    public enum MessageType
+    {
+        Information,
+        Error
+    }
+}

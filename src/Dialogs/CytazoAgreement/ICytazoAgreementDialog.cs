@@ -1,0 +1,7 @@
+namespace Enterprise.Ui.Mmc.Presentation.Dialogs.CytazoAgreement
+{
+    public interface ICytazoAgreementDialog
+    {
+        void ShowCytazoAgreement();
+    }
+}

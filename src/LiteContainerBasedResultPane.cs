@@ -1,0 +1,33 @@
+namespace Enterprise.Ui.Mmc.Presentation
+{
+	using System;
+	using System.Windows;
+	using Common;
+	using Common.LiteContainer;
+
+	public sealed class LiteContainerBasedResultPane : IResultPane
+	{
+		private readonly ILiteContainer _container;
+		private readonly Action _refresh;
+
+		public LiteContainerBasedResultPane(ILiteContainer container, UIElement pane, Action refresh)
+		{
+			_container = container;
+			Pane = pane;
+			_refresh = refresh;
+		}
+
+		public UIElement Pane { get; private set; }
+
+		public void Refresh()
+		{
+			_refresh.Invoke();
+		}
+
+		public void Dispose()
+		{
+			Pane.DisposeIfDisposable();
+			_container.Dispose();
+		}
+	}
+}

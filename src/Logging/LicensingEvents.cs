@@ -1,0 +1,13 @@
+namespace Enterprise.Ui.Mmc.Presentation.Logging
+{
+    using Enterprise.Common.Logging;
+
+    public enum LicensingEvents
+    {
+        /// <summary>
+        /// Применение бэкап лицензии.
+        /// </summary>
+        [EventSeverity(EventSeverity.Info)]
+        LicenseUpdated = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
+{
+	public enum NavigationWindowViewModelEvents
+	{
+		PageDisplayed
+	}
+}

@@ -1,0 +1,7 @@
+namespace Enterprise.Ui.Mmc.Presentation.Presenters
+{
+    public interface IViewPresenter
+    {
+        void Present(object viewModel);
+    }
+}

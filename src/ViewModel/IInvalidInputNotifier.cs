@@ -1,0 +1,7 @@
+namespace Enterprise.Ui.Mmc.Presentation.ViewModel
+{
+    public interface IInvalidInputNotifier
+    {
+        void NotifyInvalidInput(string validationError);
+    }
+}
