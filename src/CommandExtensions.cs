@@ -2,7 +2,7 @@ namespace Enterprise.Ui.Mmc.Presentation
 {
 	using System;
 	using System.Windows.Input;
-	using Common;
+	using Enterprise.Common;
 
 	public static class CommandExtensions
 	{

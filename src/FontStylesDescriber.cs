@@ -3,10 +3,10 @@ namespace Enterprise.Ui.Mmc.Presentation
 	using System.Drawing;
 	using System.Windows;
 	using System.Windows.Media;
-	using Common;
-	using Common.ExtensionAlgorithms;
-	using Common.Helpers;
-	using Common.Localizing;
+	using Enterprise.Common;
+	using Enterprise.Common.ExtensionAlgorithms;
+	using Enterprise.Common.Helpers;
+	using Enterprise.Common.Localizing;
 	using FontFamily = System.Windows.Media.FontFamily;
 
 	public sealed class FontStylesDescriber

@@ -2,8 +2,8 @@ namespace Enterprise.Ui.Mmc.Presentation
 {
 	using System;
 	using System.Windows;
-	using Common;
-	using Common.LiteContainer;
+	using Enterprise.Common;
+	using Enterprise.Common.LiteContainer;
 
 	public sealed class LiteContainerBasedResultPane : IResultPane
 	{

@@ -1,6 +1,6 @@
 namespace Enterprise.Ui.Mmc.Presentation
 {
-	using Common.OnlineHelp;
+	using Enterprise.Common.OnlineHelp;
 	using HelpPresenting;
 
 	public sealed class OnlineHelpPresenter : IHelpPresenter

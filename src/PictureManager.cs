@@ -2,8 +2,8 @@ namespace Enterprise.Ui.Mmc.Presentation
 {
 	using System.Collections.Generic;
 	using System.Drawing;
-	using Common;
-	using Common.Localizing;
+	using Enterprise.Common;
+	using Enterprise.Common.Localizing;
 
 	public sealed class PictureManager
 	{

@@ -2,7 +2,7 @@ namespace Enterprise.Ui.Mmc.Presentation
 {
 	using System.ComponentModel;
 	using System.Windows;
-	using Common.Localizing;
+	using Enterprise.Common.Localizing;
 	using Enterprise.Resources.Strings;
 
 	public static class ResourceProviderForUiFactory

@@ -7,6 +7,7 @@ using Enterprise.Common;
 
 using Enterprise.Common.Collections;
 using Enterprise.Common.ExtensionAlgorithms;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

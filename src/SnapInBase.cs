@@ -3,18 +3,18 @@ namespace Enterprise.Ui.Mmc.Presentation
 	using System;
 	using System.Globalization;
 	using System.Windows.Threading;
-	using Common;
-	using Common.Ui;
+	using Enterprise.Common;
+	using Enterprise.Common.Ui;
 	using Configuration.Persistence.EventHandlers;
 	using Controls;
 	using HelpPresenting;
 	using Logging;
 	using ViewModel;
 	using Microsoft.ManagementConsole;
-	using Common.Threading;
-	using Common.Localizing;
-	using Common.Logging;
-	using Common.Patterns;
+	using Enterprise.Common.Threading;
+	using Enterprise.Common.Localizing;
+	using Enterprise.Common.Logging;
+	using Enterprise.Common.Patterns;
 
 	public abstract class SnapInBase : SnapIn
 	{

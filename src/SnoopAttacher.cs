@@ -3,8 +3,8 @@ namespace Enterprise.Ui.Mmc.Presentation
 	using System;
 	using System.IO;
 	using System.Reflection;
-	using Common;
-	using Common.Helpers;
+	using Enterprise.Common;
+	using Enterprise.Common.Helpers;
 
 	public static class SnoopAttacher
 	{

@@ -2,6 +2,7 @@ using System;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Patterns;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

@@ -2,6 +2,7 @@ using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Validation;
 using Enterprise.Common.Localizing;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

@@ -1,6 +1,7 @@
 using Enterprise.Common;
 using Enterprise.Common.Reflection;
 using Enterprise.Configuration.Validation;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System;
 using System.Linq.Expressions;
 

@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using Enterprise.Common;
 
 using Enterprise.Configuration.Validation;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

@@ -1,4 +1,5 @@
 using Enterprise.Common.Patterns;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 using System;
 

@@ -6,6 +6,7 @@ using System.Linq;
 
 using Enterprise.Common.Aop;
 using Enterprise.Common.Collections;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 using System;
 

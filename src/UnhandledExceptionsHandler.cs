@@ -3,8 +3,8 @@ namespace Enterprise.Ui.Mmc.Presentation
 	using System;
 	using System.Windows;
 	using System.Windows.Threading;
-	using Common.Logging;
-	using Common.Ui;
+	using Enterprise.Common.Logging;
+	using Enterprise.Common.Ui;
 
 	public sealed class UnhandledExceptionsHandler
 	{

@@ -1,4 +1,5 @@
 using Enterprise.Common;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

@@ -1,5 +1,6 @@
 using Enterprise.Common;
 using Enterprise.Common.Patterns;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 using System;
 

@@ -3,7 +3,7 @@ namespace Enterprise.Ui.Mmc.Presentation
 	using System;
 	using System.Windows;
 	using System.Windows.Media;
-	using Common;
+	using Enterprise.Common;
 
 	public static class WpfHelper
 	{

@@ -2,9 +2,9 @@ namespace Enterprise.Ui.Mmc.Presentation
 {
 	using System;
 	using System.Windows.Forms;
-	using Common.Ui;
-	using Common.Threading;
-	using Common.Threading.SynchronizedCollections;
+	using Enterprise.Common.Ui;
+	using Enterprise.Common.Threading;
+	using Enterprise.Common.Threading.SynchronizedCollections;
 	using Microsoft.ManagementConsole;
 	using WpfBugWalkaround;
 

@@ -7,7 +7,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Logging
         /// <summary>
         /// Применение бэкап лицензии.
         /// </summary>
-        [EventSeverity(EventSeverity.Info)]
+        [EventSeverity(EventSeverity.Information)]
         LicenseUpdated = 0,
     }
 }

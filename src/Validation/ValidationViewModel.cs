@@ -15,7 +15,6 @@ using System.Windows.Input;
 using Enterprise.Common;
 using Enterprise.Ui.Mmc.Presentation.Commands;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Enterprise.Common.Win32;
 using System.Reflection;
 
 namespace Enterprise.Ui.Mmc.Presentation.Validation

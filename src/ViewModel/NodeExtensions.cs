@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Enterprise.Common;
-using Enterprise.Common.Collections.Generic;
 using Enterprise.Configuration.FormatRecognizer;
 
 namespace Enterprise.Ui.Mmc.Presentation.ViewModel

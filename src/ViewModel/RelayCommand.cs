@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
 using Enterprise.Common;
-using Enterprise.Common.DisposePatternSupport;
 using Enterprise.Common.Threading.SynchronizedCollections;
 
 namespace Enterprise.Ui.Mmc.Presentation.ViewModel

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Enterprise.Common;
-using Enterprise.Common.Extensions;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Ui.Mmc.InputServices;
@@ -64,7 +63,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
                 return;
             }
 
-            _confirmationRequester.RequestConfirmation(_cancelConfirmationMessage, base.Cancel, ConfirmationDefaultMessageBoxButton.No);
+            _confirmationRequester.RequestConfirmation(_cancelConfirmationMessage, base.Cancel, ConfirmationDefaultMessageBoxButton.Cancel);
         }
     }
 

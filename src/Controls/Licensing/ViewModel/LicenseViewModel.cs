@@ -28,7 +28,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
         public void Update(LicenseKeyInfo2 keyInfo, bool isKeyValid, InvalidityReason? invalidityReason = null)
         {
             UpdateKeyInformation(keyInfo, keyInfo.IsInstalled && !keyInfo.IsActivationTicket
-                , isKeyValid ? KeyStatus.Valid : KeyStatus.Error, invalidityReason);
+                , isKeyValid ? KeyStatus.Valid : KeyStatus.NotValid, invalidityReason);
             OnPropertiesChanged();
         }
     }

@@ -128,7 +128,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
 
                     KeyRemoved();
                 });
-            }, ConfirmationDefaultMessageBoxButton.Button2);
+            }, ConfirmationDefaultMessageBoxButton.Cancel);
         }
     }
 }

@@ -1,0 +1,23 @@
+namespace Enterprise.Backup.MetadataStore.MetadataFiltering
+{
+	using System;
+	using System.Linq;
+
+	/// <summary>
+	/// Met when all of its expressions are met; with no expression, by every record.
+	/// </summary>
+	public sealed class AndAggregatedExpression : MetadataFilteringExpression
+	{
+		public AndAggregatedExpression(params MetadataFilteringExpression[] expressions)
+		{
+			Expressions = expressions;
+		}
+
+		public MetadataFilteringExpression[] Expressions { get; }
+
+		public override bool IsMatch(Func<string, object> getFieldValue)
+		{
+			return Expressions.All(expression => expression.IsMatch(getFieldValue));
+		}
+	}
+}

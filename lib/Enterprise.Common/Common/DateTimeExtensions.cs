@@ -1,0 +1,15 @@
+namespace Enterprise.Common
+{
+	using System;
+
+	/// <summary>
+	/// Values and helpers of <see cref="DateTime" />.
+	/// </summary>
+	public static class DateTimeExtensions
+	{
+		/// <summary>
+		/// Stands for a time that never comes, such as the next start of a task that is not scheduled.
+		/// </summary>
+		public static readonly DateTime Never = DateTime.MaxValue;
+	}
+}

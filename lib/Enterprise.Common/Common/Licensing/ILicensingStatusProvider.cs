@@ -1,0 +1,9 @@
+namespace Enterprise.Common.Licensing
+{
+	using Enterprise.Eka.Interfaces.Licensing;
+
+	public interface ILicensingStatusProvider
+	{
+		LicensingStatusInfo2 GetLicensingStatusInfo();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Enterprise.Common.Logging
+{
+	public interface IEventLogLogger
+	{
+		void Write(string message, EventSeverity severity, string category, int eventId);
+	}
+}

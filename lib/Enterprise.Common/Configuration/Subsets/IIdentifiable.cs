@@ -1,0 +1,7 @@
+namespace Enterprise.Configuration.Subsets
+{
+	public interface IIdentifiable
+	{
+		string Id { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Enterprise.Configuration.Subsets.Scheduling
+{
+	public interface IPeriodicalScheduleSubset
+	{
+	}
+}

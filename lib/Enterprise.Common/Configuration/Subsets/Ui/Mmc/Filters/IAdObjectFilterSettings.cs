@@ -1,0 +1,11 @@
+namespace Enterprise.Configuration.Subsets.Ui.Mmc.Filters
+{
+	using System;
+
+	public interface IAdObjectFilterSettings : IFilterItemSettings
+	{
+		Guid SelectedObjectGuid { get; set; }
+
+		string SelectedObjectName { get; set; }
+	}
+}

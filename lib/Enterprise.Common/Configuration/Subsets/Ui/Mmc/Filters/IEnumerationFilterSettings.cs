@@ -1,0 +1,10 @@
+namespace Enterprise.Configuration.Subsets.Ui.Mmc.Filters
+{
+	public interface IEnumerationFilterSettings : IFilterItemSettings
+	{
+		/// <summary>
+		/// Name of the selected enumeration value.
+		/// </summary>
+		string EnumerationFilterValue { get; set; }
+	}
+}

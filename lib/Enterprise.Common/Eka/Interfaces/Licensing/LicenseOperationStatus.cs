@@ -1,0 +1,10 @@
+namespace Enterprise.Eka.Interfaces.Licensing
+{
+	public enum LicenseOperationStatus
+	{
+		Ok,
+		Warning,
+		Error,
+		RemindAboutKeyExpiration
+	}
+}

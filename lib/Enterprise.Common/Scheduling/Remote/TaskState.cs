@@ -1,0 +1,8 @@
+namespace Enterprise.Scheduling.Remote
+{
+	public enum TaskState
+	{
+		NotRunning,
+		Running
+	}
+}
