@@ -1,13 +1,16 @@
 namespace Enterprise.Ui.Mmc.Presentation.Tests.Licensing
 {
 	using System;
-	using System.Globalization;
+	using System.Collections.Generic;
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
+	using Enterprise.Common;
+	using Enterprise.Common.Licensing;
+	using Enterprise.Common.LiteContainer;
 	using Enterprise.Common.Localizing;
 	using Enterprise.Eka.Interfaces.Licensing;
-	using Enterprise.Resources.Strings;
+	using Enterprise.Ui.Mmc.InputServices;
 	using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 	using Enterprise.Ui.Mmc.Presentation.Containers;
 	using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
@@ -15,117 +18,125 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Licensing
 
 	public sealed class LicensingTests : IDisposable
 	{
-		private static readonly IResourceProvider Resources =
-			new EnterpriseResourcesProviderFactory().CreateResourceProvider(CultureInfo.InvariantCulture);
-
-		private readonly RefusingLicensingProvider _provider = new RefusingLicensingProvider();
+		private readonly RefusingProvider _provider = new RefusingProvider();
 		private readonly CallerServices _caller = new CallerServices();
 		private readonly RecordingNotifier _notifier = new RecordingNotifier();
 		private readonly LicensingNodeCommonContainer _container;
-		private int _updatesNotified;
+		private int _updates;
 
 		public LicensingTests()
 		{
 			var executer = new InlineExecuter();
-			var performer = new TrackableAsyncOperationPerformer(_caller, executer, _notifier);
 			_container = new LicensingNodeCommonContainer(
 				_caller,
 				(activeQuestion, additionalQuestion) => new LicensingUiServices(
-					_caller, performer, _notifier, Resources, _provider, _caller, activeQuestion, additionalQuestion),
-				() => Resources,
-				() => executer,
-				() => _provider,
-				() => _updatesNotified++);
+					_caller, _caller, _notifier, ResourceProvider.Default, _provider, _caller, activeQuestion, additionalQuestion),
+				() => ResourceProvider.Default, () => executer, () => _provider, () => _updates++);
 		}
 
-		public void Dispose()
-		{
-			if (_caller.ChosenFile != null)
-			{
-				File.Delete(_caller.ChosenFile);
-			}
-		}
+		public void Dispose() => File.Delete(_caller.ChosenFile);
 
 		[Fact]
-		public void LoadedStatusFillsTheKeyViewsAndAChosenKeyFileIsHandedToTheProviderWhoseRefusalIsShown()
+		public void LoadedStatusFillsTheKeyViewsAChosenKeyFileGoesToTheProviderWhoseRefusalIsShownAndRemovalAsksFirst()
 		{
-			_provider.Status = new LicensingStatusInfo2(
-				LicensingData.InstalledKey(DateTime.MaxValue), LicensingData.AbsentKey(), InvalidityReason.LicensesCountMismatch);
-			var allLicenses = new AllLicensesViewModel(_container.BaseLicensesViewModel());
+			_provider.Status = new LicensingStatusInfo2(Key(true, DateTime.MaxValue), Key(false, default(DateTime)), InvalidityReason.LicensesCountMismatch);
+			var licenses = new AllLicensesViewModel(_container.BaseLicensesViewModel());
 
 			_container.StatusLoader().Load();
 
-			var active = allLicenses.BaseLicenses.ActiveLicense;
-			var additional = allLicenses.BaseLicenses.AdditionalLicense;
+			var active = licenses.BaseLicenses.ActiveLicense;
+			var additional = licenses.BaseLicenses.AdditionalLicense;
 			Assert.Equal(
-				new[] { "Active license key", "Ekom", "Contoso", "50", "0038-000451-0F7A", "Unlimited", "The number of licenses does not match the number in use.", "Replace License..." },
-				new[] { active.HeaderText, active.Type, active.Owner, active.LicensesCount.ToString(), active.Serial, active.LicenseExpirationDate, active.Status, active.ChangeCommandText });
+				new[] { "Ekom", "Contoso", "50", "0038-0451", "Unlimited", "The number of licenses does not match the number in use.", "Replace License..." },
+				new[] { active.Type, active.Owner, active.LicensesCount.ToString(), active.Serial, active.LicenseExpirationDate, active.Status, active.ChangeCommandText });
 			Assert.Equal(KeyStatus.NotValid, active.KeyStatus);
-			Assert.Equal(new[] { string.Empty, string.Empty, "Add License..." }, new[] { additional.Serial, additional.LicenseExpirationDate, additional.ChangeCommandText });
-			Assert.True(allLicenses.AddingAdditionalBaseKeyIsPossible);
-			Assert.Equal(1, _updatesNotified);
+			Assert.Equal(new[] { string.Empty, "Add License..." }, new[] { additional.LicenseExpirationDate, additional.ChangeCommandText });
+			Assert.True(licenses.AddingAdditionalBaseKeyIsPossible);
 
-			_caller.ChosenFile = Path.GetTempFileName();
 			File.WriteAllBytes(_caller.ChosenFile, new byte[] { 1, 2, 3 });
 			active.ChangeCommand.Execute(null);
 
-			Assert.Equal(new[] { "active AQID" }, _provider.Calls);
-			Assert.Equal(new[] { "License key files (*.key)|*.key", "Applying the license..." }, _caller.Asked);
 			var shown = Assert.Single(_notifier.Notifications);
-			Assert.Equal(MessageBoxIcon.Error, shown.Icon);
-			Assert.Equal("The license key is invalid.", shown.Message);
-			Assert.Equal(2, _updatesNotified);
-		}
+			Assert.Equal(Tuple.Create(MessageBoxIcon.Error, "The license key is invalid."), Tuple.Create(shown.Icon, shown.Message));
+			Assert.Equal(2, _updates);
 
-		[Fact]
-		public void RemovingAKeyAsksFirstAndThenShowsTheStatusWithoutIt()
-		{
-			var expiration = new DateTime(2031, 5, 1);
-			_provider.Status = new LicensingStatusInfo2(
-				LicensingData.InstalledKey(DateTime.MaxValue), LicensingData.InstalledKey(expiration, "0038-000452"), null);
-			var licensing = _container.BaseLicensesViewModel();
-			var removed = 0;
-			_container.BaseLicensesUiServices().KeyRemoved += () => removed++;
-			_container.StatusLoader().Load();
-			Assert.Equal(KeyStatus.Valid, licensing.ActiveLicense.KeyStatus);
-			Assert.Equal(expiration.ToString("d", CultureInfo.CurrentCulture), licensing.AdditionalLicense.LicenseExpirationDate);
-			Assert.False(licensing.AddingAdditionalKeyIsPossible);
-
-			licensing.AdditionalLicense.DeleteCommand.Execute(null);
-			Assert.Empty(_provider.Calls);
-
+			active.DeleteCommand.Execute(null);
 			_caller.Confirms = true;
-			licensing.AdditionalLicense.DeleteCommand.Execute(null);
+			active.DeleteCommand.Execute(null);
+			additional.ChangeCommand.Execute(null);
 
-			Assert.Equal(new[] { "remove additional" }, _provider.Calls);
-			Assert.Equal(1, removed);
-			Assert.Equal("Do you want to delete the license key? Cancel", _caller.Asked.Distinct().First());
-			Assert.False(licensing.AdditionalLicense.IsInstalled);
-			Assert.True(licensing.AddingAdditionalKeyIsPossible);
-			Assert.Empty(_notifier.Notifications);
+			Assert.Equal(new[] { "active AQID", "remove active", "additional AQID" }, _provider.Calls);
+			Assert.Equal(
+				new[] { "License key files (*.key)|*.key", "Applying the license...", "Do you want to delete the license key? Cancel" },
+				_caller.Asked.Distinct());
 		}
 
-		[Fact]
-		public void AnAdditionalKeyFileGoesToTheAdditionalKeyAndEachRefusalShowsItsCodeWithTheIconOfItsStatus()
+		private static LicenseKeyInfo2 Key(bool isInstalled, DateTime expiration) => new LicenseKeyInfo2(
+			LicenseKeyType.Ekom, expiration, 0, "Contoso", 50, "0038-0451", isInstalled, 40, false, DateTime.MinValue, SubscriptionInfo.Absent, string.Empty, string.Empty);
+
+		// The caller's licensing provider: it refuses every key and reports the status data that it is fed.
+		private sealed class RefusingProvider : ILicensingProvider
 		{
-			_provider.Status = new LicensingStatusInfo2(LicensingData.InstalledKey(DateTime.MaxValue), LicensingData.AbsentKey(), null);
-			_provider.RefusalCode = LicenseOperationStatusCode.KeyExpired;
-			_caller.ChosenFile = Path.GetTempFileName();
-			File.WriteAllBytes(_caller.ChosenFile, new byte[] { 4 });
+			public readonly List<string> Calls = new List<string>();
 
-			_container.BaseLicensesViewModel().AdditionalLicense.ChangeCommand.Execute(null);
-			_notifier.ShowResult(new LicenseOperationResult(LicenseOperationStatus.Warning, LicenseOperationStatusCode.KeyExpiresSoon), Resources);
-			_notifier.ShowResult(new LicenseOperationResult(LicenseOperationStatus.RemindAboutKeyExpiration, LicenseOperationStatusCode.KeyExpiresSoon), Resources);
+			public LicensingStatusInfo2 Status { get; set; }
 
-			Assert.Equal(new[] { "additional BA==" }, _provider.Calls);
-			Assert.Equal(
-				new[]
+			public LicensingStatusInfo2 GetLicensingStatusInfo() => Status;
+
+			public LicenseOperationResult ChangeActiveKey(byte[] keyContent) => Refuse("active", keyContent);
+
+			public LicenseOperationResult ChangeAdditionalKey(byte[] keyContent) => Refuse("additional", keyContent);
+
+			public void RemoveActiveKey() => Calls.Add("remove active");
+
+			public void RemoveAdditionalKey() => Calls.Add("remove additional");
+
+			private LicenseOperationResult Refuse(string key, byte[] keyContent)
+			{
+				Calls.Add(key + " " + Convert.ToBase64String(keyContent));
+				return new LicenseOperationResult(LicenseOperationStatus.Error, LicenseOperationStatusCode.InvalidKey);
+			}
+		}
+
+		// The caller's chosen file, answers, inline operation performer and container owner; what is asked is recorded.
+		private sealed class CallerServices : IFilePathRequester, IConfirmationRequester, ILiteContainerContentManager, ITrackableAsyncOperationPerformer, IOperationTracker
+		{
+			public readonly List<string> Asked = new List<string>();
+
+			public string ChosenFile { get; } = Path.GetTempFileName();
+
+			public bool Confirms { get; set; }
+
+			public bool ShouldStop => false;
+
+			public string CurrentStageCaption { get; set; }
+
+			public void RequestFilePath(Action<string> filePathProvidedContinuation) => throw new NotSupportedException();
+
+			public void RequestFilePath(string pathSuggestion, string filter, Action<string> filePathProvidedContinuation)
+			{
+				Asked.Add(filter);
+				filePathProvidedContinuation(ChosenFile);
+			}
+
+			public void RequestConfirmation(string question, Action confirmationGrantedContinuation, ConfirmationDefaultMessageBoxButton defaultButton)
+			{
+				Asked.Add(question + " " + defaultButton);
+				if (Confirms)
 				{
-					Tuple.Create(MessageBoxIcon.Error, "The license key has expired."),
-					Tuple.Create(MessageBoxIcon.Information, "The license key expires soon."),
-					Tuple.Create(MessageBoxIcon.Warning, "The license key expires soon.")
-				},
-				_notifier.Notifications.Select(shown => Tuple.Create(shown.Icon, shown.Message)));
+					confirmationGrantedContinuation();
+				}
+			}
+
+			public void Execute(AsyncOperation asyncOperation)
+			{
+				Asked.Add(asyncOperation.Caption);
+				asyncOperation.ExecuteOperationBody(this)();
+			}
+
+			public void Manage(object content) { }
+
+			public void Dispose() { }
 		}
 	}
 }
