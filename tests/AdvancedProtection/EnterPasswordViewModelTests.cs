@@ -26,8 +26,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.AdvancedProtection
 			viewModel.Confirm.Execute(null);
 
 			var notification = Assert.Single(notifier.Notifications);
-			Assert.Equal("The password is incorrect.", notification.Message);
-			Assert.Equal(MessageBoxIcon.Hand, notification.Icon);
+			Assert.Equal(("The password is incorrect.", MessageBoxIcon.Hand), (notification.Message, notification.Icon));
 			Assert.False(viewModel.IsAuthenticated);
 			Assert.Equal(0, authenticated);
 

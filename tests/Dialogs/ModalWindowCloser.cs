@@ -13,7 +13,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Dialogs
 		{
 			_timer.Tick += (sender, args) =>
 			{
-				var window = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
+				var window = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible && !form.InvokeRequired);
 				var buttons = window?.Controls.OfType<Button>().ToArray();
 				if (buttons == null || buttons.Length == 0)
 				{

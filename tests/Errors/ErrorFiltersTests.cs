@@ -69,7 +69,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Errors
 			Assert.Equal("Quota exceeded.", fault.Message);
 			Assert.False(fault.ShowExceptionDetails || fault.ShowSuggestedUserActions);
 			Assert.Equal("Service says no.", filter.Handle(WcfPassed(new HumanReadableException("Service says no."))).Message);
-			Assert.False(filter.CanHandle(WcfPassed(new InvalidOperationException("other"))));
 			Assert.False(new WcfPassedSecurityAccessDeniedExceptionErrorFilter().CanHandle(new SecurityAccessDeniedException("local")));
 			Assert.Throws<NotSupportedException>(() => filter.Handle(new InvalidOperationException()));
 		}

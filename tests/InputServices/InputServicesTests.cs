@@ -12,7 +12,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.InputServices
 
 	public sealed class InputServicesTests
 	{
-		/// <summary>The caller's object picker, with the user's pick set by the test.</summary>
+		/// <summary>The caller's object picker.</summary>
 		private sealed class Picker : IAdObjectPicker
 		{
 			public ObjectSelection[] Picked = new ObjectSelection[0];
