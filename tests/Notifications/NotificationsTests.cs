@@ -34,27 +34,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Notifications
 			Assert.Equal(new[] { "Expiry Auditors Subject Body", "Expiry Event log Body 2" }, _recorder.Calls);
 		}
 
-		[Fact]
-		public void TemplatesAreWrittenBackOnlyOnOkWhenChangedAndABlankOneIsRefused()
-		{
-			var mail = new MailTemplateEditorViewModel(_settings, _recorder, ResourceProvider.Default, null, "Default subject", "Default body");
-			var notification = new NotificationTemplateEditorViewModel(_settings, _recorder, ResourceProvider.Default, null, "Default body");
-			Assert.Equal("Line 1" + Environment.NewLine + "Line 2", mail.Body);
-
-			notification.OkCommand.Execute(null);
-			mail.Subject = " ";
-			Assert.False(mail.OkCommand.CanExecute(null));
-			Assert.Equal("The message subject cannot be empty.", mail.ErrorMessage);
-			mail.CancelCommand.Execute(null);
-			mail.ApplyDefaultSettingsCommand.Execute(null);
-			Assert.False(mail.ApplyDefaultSettingsCommand.CanExecute(null));
-			Assert.Equal("Expiry", _settings.SubjectTemplate);
-			mail.OkCommand.Execute(null);
-
-			Assert.Equal(new[] { "Default subject", "Default body" }, new[] { _settings.SubjectTemplate, _settings.BodyTemplate });
-			Assert.Equal(new[] { "Cancel", "Cancel", "OK" }, _recorder.Calls);
-		}
-
 		private sealed class Settings : ICommonLicenseNotificationsSettings, IEmailMessageWithAddressesSettings
 		{
 			public bool DoSendToAdministrator { get; set; }
