@@ -77,6 +77,10 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 			}
 
 			_viewModel.CollectionChanged -= OnViewModelCollectionChanged;
+			foreach (var item in _viewModel)
+			{
+				item.VisibilityChanged -= OnItemVisibilityChanged;
+			}
 		}
 
 		private void SubscribeToViewModel()
@@ -134,6 +138,8 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 		{
 			foreach (var item in items)
 			{
+				// An item bound again (a new view, a reset, its list shown again) stays subscribed once.
+				item.VisibilityChanged -= OnItemVisibilityChanged;
 				item.VisibilityChanged += OnItemVisibilityChanged;
 				InsertItemToView(item);
 			}
