@@ -18,6 +18,11 @@ namespace Microsoft.ManagementConsole
 		/// </summary>
 		public bool HideExpandIcon { get; }
 
+		/// <summary>
+		/// Gets the actions the console shows for this node.
+		/// </summary>
+		public ActionsPaneItemCollection ActionsPaneItems { get; } = new ActionsPaneItemCollection();
+
 		protected virtual void OnRefresh(AsyncStatus status)
 		{
 		}
