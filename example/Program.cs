@@ -29,7 +29,10 @@ namespace Example
 			SnapInHost.Initialize(snapIn);
 			var items = snapIn.RootNode.ActionsPaneItems;
 			foreach (ActionsPaneExtendedItem item in items)
+			{
 				System.Console.WriteLine($"actions pane: {item.DisplayName}");
+			}
+
 			for (var i = 1; i <= 2; i++)
 			{
 				SnapInHost.Trigger((Action)items[1]);

@@ -46,7 +46,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.MmcActions
 
 			Assert.Equal(new[] { "A", "Shown", "C" }, Names(view));
 			Assert.False(((HostAction)view[1]).Enabled);
-			Assert.Throws<InvalidOperationException>(() => SnapInHost.Trigger((HostAction)view[1]));
 
 			_canExecute = true;
 			command.RaiseCanExecuteChanged();

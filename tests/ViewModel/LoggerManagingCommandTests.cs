@@ -35,7 +35,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 			SnapInHost.Trigger(action);
 			Assert.False(settings.Enabled);
 			Assert.Equal("Enable Diagnostic Logging", action.DisplayName);
-			Assert.Equal("Enable Diagnostic Logging", action.Description);
+			Assert.Equal(action.DisplayName, action.Description);
 
 			SnapInHost.Trigger(action);
 			Assert.True(settings.Enabled);

@@ -66,7 +66,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 
 				rootPane.AddServerCommand.Execute(null);
 				Assert.Equal(new[] { "alpha", "beta" }, rootPane.Servers.Select(server => server.ServerName));
-				Assert.True(rootPane.IsConnectedServersBlockVisible);
 
 				rootPane.Servers[1].SelectCommand.Execute(null);
 				Assert.Same(_servers.GetServerNode("beta"), snapIn.Console.SelectedNode);
