@@ -7,6 +7,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Errors
 	using Enterprise.Ui.Mmc;
 	using Enterprise.Ui.Mmc.Presentation.ResultPane.ViewModel;
 	using Enterprise.Ui.Mmc.Presentation.Tests.Dialogs;
+	using Enterprise.Ui.Mmc.Presentation.Tests.SnapIns;
 	using Enterprise.Ui.Mmc.Presentation.ViewModel;
 	using Microsoft.ManagementConsole;
 	using Xunit;
@@ -42,16 +43,13 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Errors
 			var errorPresenter = new ErrorPresenter(dialogPresenter, new StartupErrorFilter(Resources), new InlineExecuter(), Resources);
 			var notifier = new UserNotifier(dialogPresenter, Resources.GetString_Common_ProductName());
 
-			using (var box = new ModalWindowCloser("OK"))
+			using (var boxes = new MessageBoxCloser())
 			{
 				errorPresenter.PresentError(new InvalidOperationException("boom"));
-				Assert.Equal("Enterprise", box.Caption);
-			}
-
-			using (var box = new ModalWindowCloser("OK"))
-			{
 				notifier.Inform("Saved.");
-				Assert.Equal("Enterprise", box.Caption);
+
+				Assert.StartsWith("Enterprise: ", boxes.Shown[0]);
+				Assert.Equal("Enterprise: Saved.", boxes.Shown[1]);
 			}
 		}
 
