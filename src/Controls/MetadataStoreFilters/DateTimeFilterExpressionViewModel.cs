@@ -101,10 +101,10 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
                 case DateTimeFilterOperations.Before:
                     return new BinaryPredicate(FieldName, BinaryPredicateTypes.LessOrEqual, utcValue);
                 
-                case DateTimeFilterOperations.For:
+                case DateTimeFilterOperations.After:
                     return new BinaryPredicate(FieldName, BinaryPredicateTypes.ReversedLess, utcValue.AddDays(1));
                 
-                case DateTimeFilterOperations.After:
+                case DateTimeFilterOperations.For:
                     return new AndAggregatedExpression(new BinaryPredicate(FieldName, BinaryPredicateTypes.ReversedLess, utcValue),
                                                        new BinaryPredicate(FieldName, BinaryPredicateTypes.LessOrEqual, utcValue.AddDays(1)));
 
