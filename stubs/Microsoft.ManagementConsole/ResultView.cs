@@ -9,15 +9,12 @@ namespace Microsoft.ManagementConsole
 	/// </summary>
 	public sealed class ResultView
 	{
-		internal ResultView(Console console, ScopeNode scopeNode)
+		internal ResultView(Console console)
 		{
 			Console = console;
-			ScopeNode = scopeNode;
 		}
 
 		public Console Console { get; }
-
-		public ScopeNode ScopeNode { get; }
 
 		public SelectionData SelectionData { get; } = new SelectionData();
 

@@ -8,15 +8,10 @@ namespace Microsoft.ManagementConsole
 	/// </summary>
 	public class ScopeNode
 	{
+		/// <param name="hideExpandIcon">Whether the console shows no expand icon; this stand-in draws no tree.</param>
 		public ScopeNode(bool hideExpandIcon)
 		{
-			HideExpandIcon = hideExpandIcon;
 		}
-
-		/// <summary>
-		/// Gets a value indicating whether the console shows no expand icon for this node.
-		/// </summary>
-		public bool HideExpandIcon { get; }
 
 		/// <summary>
 		/// Gets the actions the console shows for this node.

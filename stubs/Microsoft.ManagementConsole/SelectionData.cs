@@ -23,15 +23,9 @@ namespace Microsoft.ManagementConsole
 		/// </summary>
 		public object SelectionObject { get; private set; }
 
-		public SelectionMode SelectionMode { get; private set; }
-
-		public Guid[] ObjectTypes { get; private set; }
-
 		public void Update(object selectionObject, SelectionMode selectionMode, Guid[] objectTypes)
 		{
 			SelectionObject = selectionObject;
-			SelectionMode = selectionMode;
-			ObjectTypes = objectTypes;
 		}
 
 		/// <summary>
@@ -40,7 +34,6 @@ namespace Microsoft.ManagementConsole
 		public void Clear()
 		{
 			SelectionObject = null;
-			ObjectTypes = null;
 			DisplayName = null;
 			Description = null;
 		}

@@ -56,7 +56,7 @@ namespace Microsoft.ManagementConsole
 		public static ResultView ShowView(SnapIn snapIn, ScopeNode node)
 		{
 			snapIn.Console.SelectNode(node);
-			var view = new ResultView(snapIn.Console, node);
+			var view = new ResultView(snapIn.Console);
 			view.Control = node.RunCreateResultViewControl(view);
 			return view;
 		}

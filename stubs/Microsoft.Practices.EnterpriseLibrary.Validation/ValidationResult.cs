@@ -14,20 +14,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
 		public ValidationResult(string message, object target, string key, string tag, Validator validator)
 		{
 			Message = message;
-			Target = target;
 			Key = key;
-			Tag = tag;
-			Validator = validator;
 		}
 
 		public string Message { get; }
 
-		public object Target { get; }
-
 		public string Key { get; }
-
-		public string Tag { get; }
-
-		public Validator Validator { get; }
 	}
 }

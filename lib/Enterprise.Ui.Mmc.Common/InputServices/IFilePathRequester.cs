@@ -7,8 +7,6 @@ namespace Enterprise.Ui.Mmc.InputServices
 	/// </summary>
 	public interface IFilePathRequester
 	{
-		void RequestFilePath(Action<string> filePathProvidedContinuation);
-
 		void RequestFilePath(string pathSuggestion, string filter, Action<string> filePathProvidedContinuation);
 	}
 }

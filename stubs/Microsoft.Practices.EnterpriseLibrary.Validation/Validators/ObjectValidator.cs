@@ -4,15 +4,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
 	using System;
 
 	/// <summary>
-	/// Validates objects as objects of <see cref="TargetType"/>.
+	/// A validator of objects of the target type; this project only names it as the finder of a result and never runs it.
 	/// </summary>
 	public class ObjectValidator : Validator
 	{
 		public ObjectValidator(Type targetType)
 		{
-			TargetType = targetType;
 		}
-
-		public Type TargetType { get; }
 	}
 }
