@@ -106,7 +106,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.DirectoryObjects
 			public T CreateObject<T>() where T : class => null;
 			public Type GetImplementationType(Type subsetType) => subsetType;
 			public object Deserialize(string xml, Type type) => new XmlSerializer(type).Deserialize(new StringReader(xml));
-			public void RequestFilePath(Action<string> continuation) => continuation(FilePath);
 			public void RequestFilePath(string pathSuggestion, string filter, Action<string> continuation) => continuation(FilePath);
 
 			public DirectoryEntry SearchInGlobalCatalogByGuid(Guid objectGuid)

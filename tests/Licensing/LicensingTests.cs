@@ -111,8 +111,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Licensing
 
 			public string CurrentStageCaption { get; set; }
 
-			public void RequestFilePath(Action<string> filePathProvidedContinuation) => throw new NotSupportedException();
-
 			public void RequestFilePath(string pathSuggestion, string filter, Action<string> filePathProvidedContinuation)
 			{
 				Asked.Add(filter);

@@ -79,8 +79,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 
 			public string CurrentStageCaption { get; set; }
 
-			public void RequestFilePath(Action<string> filePathProvidedContinuation) => filePathProvidedContinuation(_filePath);
-
 			public void RequestFilePath(string pathSuggestion, string filter, Action<string> filePathProvidedContinuation) =>
 				filePathProvidedContinuation(_filePath);
 
