@@ -81,7 +81,28 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.Filters
 
 		private static string Match(MetadataFilteringExpression expression, object name, object size = null)
 		{
-			return expression.IsMatch(field => field == "Size" ? size : name) ? "Y" : "N";
+			return IsMatch(expression, field => field == "Size" ? size : name) ? "Y" : "N";
+		}
+
+		// Applies an expression to a record as BinaryPredicateTypes tells: the field is brought to the value's type, text compared with case ignored.
+		private static bool IsMatch(MetadataFilteringExpression expression, Func<string, object> getFieldValue)
+		{
+			var all = expression as AndAggregatedExpression;
+			var predicate = expression as BinaryPredicate;
+			if (all != null || predicate == null)
+			{
+				return all == null || all.Expressions.All(item => IsMatch(item, getFieldValue));
+			}
+
+			var field = getFieldValue(predicate.FieldName);
+			if (predicate.PredicateType == BinaryPredicateTypes.Like)
+			{
+				return field.ToString().IndexOf(predicate.Value.ToString(), StringComparison.OrdinalIgnoreCase) >= 0;
+			}
+
+			field = field is IConvertible ? Convert.ChangeType(field, predicate.Value.GetType()) : field;
+			int comparison = field is string ? StringComparer.OrdinalIgnoreCase.Compare(field, predicate.Value) : System.Collections.Comparer.Default.Compare(field, predicate.Value);
+			return predicate.PredicateType == BinaryPredicateTypes.Equal ? comparison == 0 : predicate.PredicateType == BinaryPredicateTypes.LessOrEqual ? comparison <= 0 : comparison > 0;
 		}
 
 		private sealed class Caller : IFilterExpressionFactory, IFiltersSerializer, IAdObjectPicker, ICurrentTimeProvider

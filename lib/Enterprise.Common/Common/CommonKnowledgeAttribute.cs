@@ -10,9 +10,6 @@ namespace Enterprise.Common
 	{
 		public CommonKnowledgeAttribute(string knowledge)
 		{
-			Knowledge = knowledge;
 		}
-
-		public string Knowledge { get; private set; }
 	}
 }

@@ -11,7 +11,7 @@ namespace Enterprise.Common
 		/// <summary>
 		/// Name of the environment variable that, set to 1, asks to attach a debugger.
 		/// </summary>
-		public const string AttachDebuggerVariableName = "ENTERPRISE_ATTACH_DEBUGGER";
+		private const string AttachDebuggerVariableName = "ENTERPRISE_ATTACH_DEBUGGER";
 
 		/// <summary>
 		/// Launches and attaches a debugger when the environment asks for it and none is attached.

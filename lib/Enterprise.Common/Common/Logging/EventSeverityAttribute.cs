@@ -10,9 +10,6 @@ namespace Enterprise.Common.Logging
 	{
 		public EventSeverityAttribute(EventSeverity severity)
 		{
-			Severity = severity;
 		}
-
-		public EventSeverity Severity { get; private set; }
 	}
 }

@@ -7,7 +7,7 @@ namespace Enterprise.Common.Logging
 		/// <summary>
 		/// Stands in a logs folder path for the product's installation folder.
 		/// </summary>
-		public const string InstallationPathPlaceholder = "%InstallationPath%";
+		private const string InstallationPathPlaceholder = "%InstallationPath%";
 
 		/// <summary>
 		/// Replaces the installation path placeholder in the path with the installation path.

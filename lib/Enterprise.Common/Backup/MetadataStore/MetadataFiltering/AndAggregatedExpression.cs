@@ -1,8 +1,5 @@
 namespace Enterprise.Backup.MetadataStore.MetadataFiltering
 {
-	using System;
-	using System.Linq;
-
 	/// <summary>
 	/// Met when all of its expressions are met; with no expression, by every record.
 	/// </summary>
@@ -14,10 +11,5 @@ namespace Enterprise.Backup.MetadataStore.MetadataFiltering
 		}
 
 		public MetadataFilteringExpression[] Expressions { get; }
-
-		public override bool IsMatch(Func<string, object> getFieldValue)
-		{
-			return Expressions.All(expression => expression.IsMatch(getFieldValue));
-		}
 	}
 }

@@ -24,24 +24,16 @@ namespace Enterprise.Eka.Interfaces.Licensing
 		{
 			Type = type;
 			LicenseExpirationDate = licenseExpirationDate;
-			DaysToExpiration = daysToExpiration;
 			Owner = owner;
 			LicensesCount = licensesCount;
 			SerialNumber = serialNumber;
 			IsInstalled = isInstalled;
-			UsedLicensesCount = usedLicensesCount;
 			IsActivationTicket = isActivationTicket;
-			ActivationDate = activationDate;
-			Subscription = subscription;
-			ProductName = productName;
-			ProductVersion = productVersion;
 		}
 
 		public LicenseKeyType Type { get; private set; }
 
 		public DateTime LicenseExpirationDate { get; private set; }
-
-		public int DaysToExpiration { get; private set; }
 
 		public string Owner { get; private set; }
 
@@ -51,16 +43,6 @@ namespace Enterprise.Eka.Interfaces.Licensing
 
 		public bool IsInstalled { get; private set; }
 
-		public int UsedLicensesCount { get; private set; }
-
 		public bool IsActivationTicket { get; private set; }
-
-		public DateTime ActivationDate { get; private set; }
-
-		public SubscriptionInfo Subscription { get; private set; }
-
-		public string ProductName { get; private set; }
-
-		public string ProductVersion { get; private set; }
 	}
 }
