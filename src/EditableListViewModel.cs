@@ -40,11 +40,6 @@ namespace Enterprise.Ui.Mmc.Presentation
 			_exportCommand = new CommandSkeleton(() => Parameters.ExportingFilePathProvider.RequestFilePath(string.Empty, string.Empty, Export), () => IsModelSet);
 		}
 
-		public string UseListDescription
-		{
-			get { return Parameters.UseListDescription; }
-		}
-
 		public IEnumerable<TItem> Items
 		{
 			get { return IsModelSet ? Model.List.ToArray() : new TItem[0]; }

@@ -22,7 +22,6 @@ namespace Enterprise.Ui.Mmc.Presentation
 			ImportingFilePathProvider = importingFilePathProvider;
 			ExportingFilePathProvider = exportingFilePathProvider;
 			Validator = validator;
-			InvalidInputNotifier = invalidInputNotifier;
 			UserNotifier = userNotifier;
 			OperationPerformer = operationPerformer;
 		}
@@ -39,8 +38,6 @@ namespace Enterprise.Ui.Mmc.Presentation
 		public IFilePathRequester ExportingFilePathProvider { get; private set; }
 
 		public ISubsetValidator Validator { get; private set; }
-
-		public IInvalidInputNotifier InvalidInputNotifier { get; private set; }
 
 		public IUserNotifier UserNotifier { get; private set; }
 

@@ -114,8 +114,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
 				return;
 			}
 
-			page.OnLeavingForward();
-
 			if (IsLastPage)
 			{
 				_arguments.DialogCloser.CloseWithResult(DialogResult.OK);
@@ -137,7 +135,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
 				_pageViews[pageIndex] = pageView;
 			}
 
-			CurrentPage.OnDisplayed();
 			_arguments.Logger.Write(NavigationWindowViewModelEvents.PageDisplayed);
 
 			OnPropertiesChanged();

@@ -30,19 +30,5 @@ namespace Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel
 				IsBusyChanged();
 			}
 		}
-
-		/// <summary>
-		/// Called each time the page is shown.
-		/// </summary>
-		public virtual void OnDisplayed()
-		{
-		}
-
-		/// <summary>
-		/// Called when the page is left forward, after its validation has succeeded.
-		/// </summary>
-		public virtual void OnLeavingForward()
-		{
-		}
 	}
 }
