@@ -4,7 +4,8 @@
  * property name through AddValidatedProperty. Every error-reporting member re-runs those delegates
  * on each access, so results are never cached. A validator returns ValidationSucceeded (empty) on
  * success or an error message otherwise. PropertyChanged subscriptions are guarded by a lock, and
- * the backing delegate starts as a no-op so raising it needs no null check.
+ * the backing delegate starts as a no-op, and is set to it again on deserialization, so raising it
+ * needs no null check.
  */
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using Enterprise.Common;
 using Enterprise.Common.Collections;
 using Enterprise.Common.ExtensionAlgorithms;
@@ -36,6 +38,12 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 		[field: NonSerialized]
 		private PropertyChangedEventHandler _propertyChanged = Actions.DoNothing;
 		private readonly object _propertyChangedEventSubscriptionsSync = new object();
+
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext context)
+		{
+			_propertyChanged = Actions.DoNothing;
+		}
 
 		/// <summary>
 		/// event handler for notification of property changes

@@ -1,6 +1,9 @@
 namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 {
+	using System;
 	using System.ComponentModel;
+	using System.IO;
+	using System.Runtime.Serialization.Formatters.Binary;
 	using Enterprise.Ui.Mmc.Presentation.ViewModel;
 	using Xunit;
 
@@ -14,6 +17,12 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 			}
 
 			public string Name { get; set; }
+		}
+
+		[Serializable]
+		private sealed class TitleViewModel : ViewModelBase
+		{
+			public void Retitle() => OnPropertiesChanged();
 		}
 
 		[Fact]
@@ -32,6 +41,23 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.ViewModel
 			Assert.Equal(string.Empty, errorInfo["Name"]);
 			Assert.Equal(string.Empty, errorInfo.Error);
 			Assert.True(viewModel.IsValidationSucceeded);
+		}
+
+		[Fact]
+		public void DeserializedViewModelRaisesChangesWithAndWithoutSubscribers()
+		{
+			var formatter = new BinaryFormatter();
+			var stream = new MemoryStream();
+			formatter.Serialize(stream, new TitleViewModel());
+			stream.Position = 0;
+			var viewModel = (TitleViewModel)formatter.Deserialize(stream);
+
+			viewModel.Retitle();
+			var raised = 0;
+			viewModel.PropertyChanged += (sender, args) => raised++;
+			viewModel.Retitle();
+
+			Assert.Equal(1, raised);
 		}
 	}
 }
