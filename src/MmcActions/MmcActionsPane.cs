@@ -208,6 +208,13 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 		{
 			var item = (MmcActionsPaneItem) sender;
 
+			// An item cleared from the list by a reset is still subscribed; with no view, the next
+			// binding change shows the item as it is then.
+			if (View == null || !ViewModel.Contains(item))
+			{
+				return;
+			}
+
 			// The Visible setter stores the new value before raising the event, so the item itself
 			// is never counted when its view index is computed.
 			if(item.Visible)

@@ -71,6 +71,17 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.MmcActions
 			_canExecute = false;
 			command.RaiseCanExecuteChanged();
 			Assert.Equal(new[] { "Refresh" }, Names(view));
+
+			pane.View = null;
+			_canExecute = true;
+			command.RaiseCanExecuteChanged();
+			pane.View = view;
+			Assert.Equal(new[] { "Remove", "Refresh" }, Names(view));
+
+			list.Clear();
+			_canExecute = false;
+			command.RaiseCanExecuteChanged();
+			Assert.Empty(view);
 		}
 
 		[Fact]
