@@ -18,16 +18,12 @@ namespace Enterprise.Ui.Mmc.Presentation
 			var child = parent as T;
 			if (child != null)
 			{
-				if (!String.IsNullOrEmpty(childName))
+				// An element of the type with another name is passed over, and its children are searched.
+				var frameworkElement = parent as FrameworkElement;
+				if (String.IsNullOrEmpty(childName) || frameworkElement == null || frameworkElement.Name == childName)
 				{
-					var frameworkElement = parent as FrameworkElement;
-					if (frameworkElement != null && frameworkElement.Name != childName)
-					{
-						return null;
-					}
+					return child;
 				}
-
-				return child;
 			}
 
 			int numberOfChildren = VisualTreeHelper.GetChildrenCount(parent);

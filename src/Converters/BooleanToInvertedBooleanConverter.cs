@@ -33,8 +33,8 @@ namespace Enterprise.Ui.Mmc.Presentation.Converters
 				throw new InvalidOperationException("The target must be a boolean");
 			}
 
-			// The value is unboxed directly, so true becomes false and false becomes true.
-			return !(bool)value;
+			// True becomes false and false becomes true; null is treated as false, as in ConvertBack.
+			return !((bool?)value).GetValueOrDefault();
 		}
 
 		/// <summary>

@@ -127,6 +127,11 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 
 		private void SetContentSize(DependencyProperty sizeProperty, DependencyProperty contentMinSizeProperty, DependencyProperty myMinSizeProperty, double newSize)
 		{
+			if (ContentItem == null)
+			{
+				return;
+			}
+
 			var min = this.GetMinimumSize(contentMinSizeProperty, myMinSizeProperty);
 			ContentItem.SetValue(sizeProperty, Math.Max(newSize, double.IsNaN(min) ? 0 : min));
 		}
