@@ -20,11 +20,12 @@ namespace Enterprise.Ui.Mmc.Presentation
 
 			using (Graphics graphics = Graphics.FromImage(bitmap))
 			{
+				var index = 0;
 				foreach (string resourceName in iconList)
 				{
 					using (Bitmap initialBitmap = GetBitmap(resourceName, height, height))
 					{
-						graphics.DrawImage(initialBitmap, new Point(iconList.IndexOf(resourceName) * height, 0));
+						graphics.DrawImage(initialBitmap, new Point(index++ * height, 0));
 					}
 				}
 			}
@@ -35,8 +36,9 @@ namespace Enterprise.Ui.Mmc.Presentation
 		private Bitmap GetBitmap(string resourceName, int width, int height)
 		{
 			using (var icon = new Icon(_resourceProvider.GetIcon(resourceName), width, height))
+			using (var iconBitmap = icon.ToBitmap())
 			{
-				return new Bitmap(icon.ToBitmap());
+				return new Bitmap(iconBitmap);
 			}
 		}
 	}

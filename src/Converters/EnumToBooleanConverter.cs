@@ -29,7 +29,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Converters
 		{
 			var strParam = parameter as string;
 			// Only defined members pass, so a combined flag value returns UnsetValue.
-			if (strParam == null || !Enum.IsDefined(value.GetType(), value))
+			if (strParam == null || value == null || !Enum.IsDefined(value.GetType(), value))
 			{
 				return DependencyProperty.UnsetValue;
 			}

@@ -28,9 +28,9 @@ namespace Enterprise.Ui.Mmc.Presentation.Converters
 		{
 			var strParam = parameter as string;
 
-			var enumType = value.GetType();
+			var enumType = value?.GetType();
 
-			if (strParam == null || !IsValidEnumValue(enumType, value))
+			if (strParam == null || value == null || !IsValidEnumValue(enumType, value))
 			{
 				return DependencyProperty.UnsetValue;
 			}

@@ -113,6 +113,11 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 
 		private void OnShowIfDisabledChanged()
 		{
+			if (ShowIfDisabled)
+			{
+				Visible = true;
+			}
+
 			UpdateVisibilityAccordingToShowIfDisabled();
 		}
 
