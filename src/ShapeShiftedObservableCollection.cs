@@ -31,12 +31,12 @@ namespace Enterprise.Ui.Mmc.Presentation
 
             int currentNodesCount = Count;
             int newNodesCount = newItems.Count();
-            int newItemsCount = Math.Min(currentNodesCount, newNodesCount);
+            int shapeShiftedItemsCount = Math.Min(currentNodesCount, newNodesCount);
 
-            while (Count > newItemsCount)
+            while (Count > shapeShiftedItemsCount)
                 RemoveAt(newNodesCount);
 
-            this.AddRange(newItems.Skip(newItemsCount));
+            this.AddRange(newItems.Skip(shapeShiftedItemsCount));
             ItemsChanged();
         }
 

@@ -13,8 +13,8 @@ namespace Enterprise.Ui.Mmc.Presentation
 				return values;
 			}
 
-			var item = GetIndexOfMaxElement(values);
-			values[item] += differenceBetweenSumOfVauesAndOneHundred;
+			var indexOfMaxElement = GetIndexOfMaxElement(values);
+			values[indexOfMaxElement] += differenceBetweenSumOfVauesAndOneHundred;
 
 			return values;
 		}

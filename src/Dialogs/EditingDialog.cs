@@ -69,7 +69,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 			DialogCloser.CloseWithResult(DialogResult.OK);
 		}
 
-		private void OnFormClosed(object unused1, FormClosedEventArgs unused2)
+		private void OnFormClosed(object sender, FormClosedEventArgs e)
 		{
 			ViewModel.Dispose();
 			if (DialogResult != DialogResult.OK)

@@ -226,9 +226,9 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 			RemoveVisibleItemFromView(item);
 		}
 
-		private void RemoveVisibleItemFromView(int modelViewIndex)
+		private void RemoveVisibleItemFromView(int viewModelIndex)
 		{
-			View.RemoveAt( GetVisibilityIndex( modelViewIndex ) );
+			View.RemoveAt( GetVisibilityIndex( viewModelIndex ) );
 		}
 
 		private void RemoveVisibleItemFromView(MmcActionsPaneItem item)

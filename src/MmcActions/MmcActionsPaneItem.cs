@@ -51,6 +51,6 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 		/// <summary>
 		/// Occurs when the value of the <see cref="Visible"/> property changes.
 		/// </summary>
-		public event EventHandler VisibilityChanged = (e, o) => {};
+		public event EventHandler VisibilityChanged = (sender, e) => {};
 	}
 }

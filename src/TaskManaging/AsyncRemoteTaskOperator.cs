@@ -41,8 +41,8 @@ namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
 
 			// Both executers also refresh the state after their action, so the UI reflects the
 			// outcome without waiting for the next poll.
-			Run = СreateAsyncExecuter(() => _taskOperator.Run());
-			Abort = СreateAsyncExecuter(() => _taskOperator.Abort());
+			Run = CreateAsyncExecuter(() => _taskOperator.Run());
+			Abort = CreateAsyncExecuter(() => _taskOperator.Abort());
 		}
 
 		public void StartWatching()
@@ -77,7 +77,7 @@ namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
 
 		private ICancelableDelayedJob _stateUpdateJob = EmptyCancelableDelayedJob.Instance;
 
-		private IAsyncCommandExecuter СreateAsyncExecuter(Action action)
+		private IAsyncCommandExecuter CreateAsyncExecuter(Action action)
 		{
 			return _asyncCommandExecuterFactory.CreateAsyncCommandExecuter(() =>
 			{

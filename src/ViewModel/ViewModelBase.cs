@@ -77,7 +77,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 			get
 			{
 				// ReSharper disable PossibleNullReferenceException
-				return _propertyValidators.Values.All(property => string.IsNullOrEmpty(property()));
+				return _propertyValidators.Values.All(validator => string.IsNullOrEmpty(validator()));
 				// ReSharper restore PossibleNullReferenceException
 			}
 		}

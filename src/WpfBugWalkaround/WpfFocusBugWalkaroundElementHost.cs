@@ -30,14 +30,14 @@ namespace Enterprise.Ui.Mmc.Presentation.WpfBugWalkaround
 			MouseActivate = 0x0021
 		}
 
-		private static bool IfActiveWindow()
+		private static bool HasActiveWindow()
 		{
 			return GetActiveWindow() != IntPtr.Zero;
 		}
 
 		private void MouseEnterHandler(object sender, MouseEventArgs e)
 		{
-			if (!IfActiveWindow())
+			if (!HasActiveWindow())
 			{
 				return;
 			}

@@ -71,12 +71,12 @@ namespace Enterprise.Ui.Mmc.Presentation.View.Designer
 		{
 			get
 			{
-				var viewModel = new ViewModelBasedErrorPresenter(new Handler());
-				var result = new ErrorPaneViewModel(viewModel);
+				var errorPresenter = new ViewModelBasedErrorPresenter(new Handler());
+				var viewModel = new ErrorPaneViewModel(errorPresenter);
 
-				viewModel.PresentError(new Exception());
+				errorPresenter.PresentError(new Exception());
 
-				return result;
+				return viewModel;
 			}
 		}
 
