@@ -89,7 +89,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
                 return Actions.DoNothing;
             }
             OperationStarted();
-            Action waitAction = _executer.GetJobAwaiter(() =>
+            return _executer.GetJobAwaiter(() =>
             {
                 try
                 {
@@ -105,7 +105,6 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
                     });   
                 }
             });
-            return waitAction;
         }
 
         private bool Executing

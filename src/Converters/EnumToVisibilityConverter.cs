@@ -39,10 +39,8 @@ namespace Enterprise.Ui.Mmc.Presentation.Converters
 			// name throws ArgumentException.
 			var paramValue = Enum.Parse(enumType, strParam);
 
-			var visibility = CheckForPresence(paramValue, value) ?
+			return CheckForPresence(paramValue, value) ?
 				Visibility.Visible : NotPresentVisibility;
-
-			return visibility;
 		}
 
 		private static bool CheckForPresence(object requiredValue, object inValue)

@@ -47,20 +47,16 @@ namespace Enterprise.Ui.Mmc.Presentation.View
 
 		protected override Size MeasureOverride(Size constraint)
 		{
-			Size result = base.MeasureOverride(ApplySizeConstraint(constraint));
-			return result;
+			return base.MeasureOverride(ApplySizeConstraint(constraint));
 		}
 
 
 		private Size ApplySizeConstraint(Size providedConstraint)
 		{
-			Size result = new Size(
+			return new Size(
 					ShouldRequestMinimumWidth ? 0 : providedConstraint.Width,
 					ShouldRequestMinimumHeight ? 0 : providedConstraint.Height
 			);
-
-
-			return result;
 		}
 	}
 }

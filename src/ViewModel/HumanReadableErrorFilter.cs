@@ -10,8 +10,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         public override bool CanHandle(Exception exception)
         {
             ErrorViewModel viewModel;
-            bool result = TryGetViewModel(exception, out viewModel);
-            return result;
+            return TryGetViewModel(exception, out viewModel);
         }
 
         protected override ErrorViewModel GuardedHandle(Exception exception)

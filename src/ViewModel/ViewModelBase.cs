@@ -128,12 +128,10 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 
 				// ReSharper disable PossibleNullReferenceException
 
-				string errors = _propertyValidators.Values
+				return _propertyValidators.Values
 					.Select(validator => validator())
 					.Where(value => !string.IsNullOrEmpty(value))
 					.JoinToString(Environment.NewLine);
-
-				return errors;
 
 				// ReSharper restore PossibleNullReferenceException
 			}

@@ -103,11 +103,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
         private void RestoreAppliedFilters()
         {
             ReplaceFiltersWithRange(_filtersSerializer.Deserialize()
-                .Select(item =>
-                {
-                    var viewModel = new FilterItemViewModel(item.FilterDescriptor, item.ViewModel, RemoveItem, _filterExpressionFactory);
-                    return viewModel;
-                }));
+                .Select(item => new FilterItemViewModel(item.FilterDescriptor, item.ViewModel, RemoveItem, _filterExpressionFactory)));
         }
 
         private void AddFilter(IFilterExpressionFactory filterExpressionFactory)
