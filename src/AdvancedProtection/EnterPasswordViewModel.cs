@@ -32,7 +32,7 @@ namespace Enterprise.Ui.Mmc.Presentation.AdvancedProtection
                 {
                     if (!PasswordServices.PasswordMatches(_password, settings))
                     {
-                        _userNotifier.Notify(MessageBoxIcon.Hand, _resourceProvider.GetString_AdvancedProtection_PasswordInvalid());
+                        _userNotifier.Notify(MessageBoxIcon.Error, _resourceProvider.GetString_AdvancedProtection_PasswordInvalid());
                         return;
                     }
 

@@ -14,11 +14,11 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
             OperationCancellationMode cancellationMode = OperationCancellationMode.None)
         {
             asyncOperationPerformer.Execute(
-                new AsyncOperation(operationCaption, new Func<IOperationTracker, Action>(_ =>
+                new AsyncOperation(operationCaption, _ =>
                 {
                     operationBody();
                     return Actions.DoNothing;
-                }))
+                })
                 {
                     CancellationMode = cancellationMode,
                 });

@@ -37,8 +37,7 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 			: base(new Microsoft.ManagementConsole.Action())
 		{
 			_canExecuteChangedHandler =
-				new EventHandler(
-					(_, __) => { OnCommandCanExecuteChanged(); });
+				(_, __) => { OnCommandCanExecuteChanged(); };
 
 			// The base class stores the Action created in the constructor call, so this cast
 			// yields that same instance.

@@ -15,7 +15,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 		public CheckableItemsListViewModel(IEnumerable<CaptionIdPair<TId>> items, ICollection<TId> checkedIds)
 		{
 			Items = new ObservableCollection<ICheckableItemViewModel>(
-				items.Select(item => (ICheckableItemViewModel)new CheckableItemViewModel(item, checkedIds, () => CheckChanged())));
+				items.Select(item => new CheckableItemViewModel(item, checkedIds, () => CheckChanged())));
 		}
 
 		public ObservableCollection<ICheckableItemViewModel> Items { get; private set; }

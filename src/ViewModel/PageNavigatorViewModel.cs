@@ -35,8 +35,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
             get
             {
                 int divider = _pageSize > 0 ? _pageSize : 1;
-                double val = Math.Ceiling(((double)_itemCount / divider));
-                return (int)val;
+                return (int)Math.Ceiling((double)_itemCount / divider);
             }
         }
 
@@ -172,7 +171,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
                 }
             }
 
-            return Presentation.ViewModel.ViewModelBase.ValidationSucceeded;
+            return ValidationSucceeded;
         }
         
         private int CoercePageNumber(int pageNumber)

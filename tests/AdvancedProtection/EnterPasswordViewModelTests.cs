@@ -26,7 +26,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Tests.AdvancedProtection
 			viewModel.Confirm.Execute(null);
 
 			var notification = Assert.Single(notifier.Notifications);
-			Assert.Equal(("The password is incorrect.", MessageBoxIcon.Hand), (notification.Message, notification.Icon));
+			Assert.Equal(("The password is incorrect.", MessageBoxIcon.Error), (notification.Message, notification.Icon));
 			Assert.False(viewModel.IsAuthenticated);
 			Assert.Equal(0, authenticated);
 

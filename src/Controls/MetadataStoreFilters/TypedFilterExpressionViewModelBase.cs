@@ -11,12 +11,12 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
 
         protected sealed override void SaveSettingsCore(IFilterItemSettings settingsBase)
         {
-            SaveSettingsCore((TSettings)(object)settingsBase);
+            SaveSettingsCore((TSettings)settingsBase);
         }
 
         protected sealed override void LoadSettingsCore(IFilterItemSettings settingsBase)
         {
-            LoadSettingsCore((TSettings)(object)settingsBase);
+            LoadSettingsCore((TSettings)settingsBase);
         }
     }
 }

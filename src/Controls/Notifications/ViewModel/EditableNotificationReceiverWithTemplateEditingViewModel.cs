@@ -74,7 +74,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.Notifications.ViewModel
         protected override void EditTemplate()
         {
             _templateEditor.EditMailTemplate(NotificationSettings, _notificationRecipient, _defaultSubject,
-                                             base.DefaultMessage);
+                                             DefaultMessage);
         }
 
         protected override void OnDoSendNotificationsChanged()
